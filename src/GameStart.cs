@@ -39,6 +39,7 @@ public class GameStart : MonoBehaviour
 	/// </summary>
 	void Start ()
 	{
+		isStart = false;
 		pc = GameObject.FindWithTag("Player").GetComponent<PlayerControl>();
 		sm = GetComponent<SaveManager>();
 

@@ -261,7 +261,9 @@ namespace UnityEngine
 		static void Kill(Object o)
 		{
 			GameObject g = o as GameObject;
-			if (g == null)
+			if (o.dead)
+				return;
+			if (ReferenceEquals(g, null))
 			{
 				Component c = (Component)o;
 				c.destroyed = true;
