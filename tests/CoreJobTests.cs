@@ -91,7 +91,11 @@ public class CoreJobTests
 		Assert.True(plant.isLastChance);
 		Assert.True(Play.Get<GUITexture>("Blackstripe-top").enabled);
 		Assert.True(Play.Get<GUIText>("EscapeText").enabled);
-		Assert.True(Camera.main.GetComponent<Camera2D>().startJiggle);
+		Assert.NotEqual(0, Camera.main.transform.eulerAngles.z);
+		Font font = Play.Get<GUIText>("EscapeText").font;
+		float alpha = font.material.color.a;
+		Host.Wait(0.1f);
+		Assert.NotEqual(alpha, font.material.color.a);
 		Play.Keys(KeyCode.Space, 6);
 		Assert.False(plant.isLastChance);
 		Assert.False(PlayerControl.isGameOver);
@@ -120,5 +124,166 @@ public class CoreJobTests
 		float y = GameObject.Find("RestartText").transform.position.y;
 		Host.Wait(1);
 		Assert.True(GameObject.Find("RestartText").transform.position.y > y);
+	}
+
+	[Fact]
+	public void CameraFollowsTheFishAndShakesWhenTheRockHitsTheGround()
+	{
+		Play.Boot();
+		Play.Start();
+		Host.Wait(0.5f);
+		Transform cam = Camera.main.transform;
+		Assert.Equal(Play.Fish.position.x, cam.position.x);
+		Assert.Equal(10, cam.position.y);
+		Play.Fish.position = new Vector3(Play.Fish.position.x, 30, 0);
+		Host.Wait(0.02f);
+		Assert.Equal(Play.Fish.position.y - 6, cam.position.y, 1);
+		Rock rock = Play.Ahead("FallingRock", 30, 30).GetComponentInChildren<Rock>();
+		Play.Fish.position = new Vector3(Play.Fish.position.x, 1.5f, 0);
+		Host.Wait(0.3f);
+		rock.transform.position += new Vector3(60, 0, 0);
+		Host.Wait(1.2f);
+		Assert.False(rock.canKill);
+		Assert.Contains("sound: smash", Play.Log.ToString());
+		Assert.Null(GameObject.Find("Overlay"));
+		Assert.InRange(Camera.main.GetComponent<Camera2D>().shake_intensity, 0.01f, 2);
+	}
+
+	[Fact]
+	public void TheRockFallingOnTheFishEndsTheGame()
+	{
+		Play.Boot();
+		Play.Start();
+		Host.Wait(0.5f);
+		Play.Ahead("FallingRock", 30, 30);
+		Host.Wait(1.5f);
+		Assert.Contains("sound: smash", Play.Log.ToString());
+		Assert.NotNull(GameObject.Find("HitPlayer(Clone)"));
+		Assert.False(Play.Fish.GetComponent<Renderer>().enabled);
+		Assert.NotNull(GameObject.Find("Overlay"));
+		Assert.InRange(PlayerPrefs.GetInt("Distance"), 40, Play.Get<Distance>("GUIDistance").getDistance());
+	}
+
+	[Fact]
+	public void EscapePausesAfterTheStartAndCountsDownToResume()
+	{
+		Play.Boot();
+		Play.Keys(KeyCode.Escape, 1);
+		Assert.False(PauseGame.isPause);
+		Play.Start();
+		Play.Keys(KeyCode.Escape, 1);
+		Assert.True(PauseGame.isPause);
+		Assert.Equal("Paused", Play.Get<GUIText>("Paused").text);
+		float x = Play.Fish.position.x;
+		Host.Wait(0.5f);
+		Assert.Equal(x, Play.Fish.position.x);
+		Play.Keys(KeyCode.Escape, 1);
+		Assert.Equal("3", Play.Get<GUIText>("Paused").text);
+		Play.Keys(KeyCode.Escape, 1);
+		Host.Wait(0.8f);
+		Assert.Equal("2", Play.Get<GUIText>("Paused").text);
+		Host.Wait(1.6f);
+		Assert.False(PauseGame.isPause);
+		Assert.Null(GameObject.Find("Paused"));
+		Host.Wait(0.1f);
+		Assert.True(Play.Fish.position.x > x);
+	}
+
+	[Fact]
+	public void RestartLoadsTheGameAgainWithThePromptBlinking()
+	{
+		Play.Boot();
+		Play.Start();
+		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
+		Host.Wait(3);
+		Host.Click("RestartText");
+		Host.Wait(0.1f);
+		Assert.NotNull(GameObject.Find("RestartBubbles"));
+		Host.Wait(3.5f);
+		Assert.Contains("Restarting", Play.Log.ToString());
+		Assert.NotNull(GameObject.Find("GUITap"));
+		Assert.False(GameStart.isStart);
+		Font font = Play.Get<GUIText>("GUITap").font;
+		float alpha = font.material.color.a;
+		Host.Wait(0.5f);
+		Assert.True(font.material.color.a > alpha);
+		Assert.Equal(0, GameObject.Find("SharkShadow").GetComponent<Renderer>().material.color.a);
+	}
+
+	[Fact]
+	public void ExitQuitsOnAClickAndOnATouchThatEndsOnTheButton()
+	{
+		Play.Boot();
+		Host.Touch(770, 450);
+		Host.Wait(0.02f);
+		Assert.Equal("ExitButtonPressed", Play.Get<GUITexture>("ExitButton").texture.name);
+		Assert.False(Host.Quitted);
+		Host.Wait(0.02f);
+		Assert.True(Host.Quitted);
+		Play.Boot();
+		Play.Start();
+		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
+		Host.Wait(3);
+		Host.Click("ExitText");
+		Host.Wait(0.1f);
+		Assert.True(Host.Quitted);
+		Assert.Contains("EXITING GAME", Play.Log.ToString());
+	}
+
+	[Fact]
+	public void ShopSpendsTheSavedFishOnANewLookAndEscapeBringsTheTextsBack()
+	{
+		Play.Boot(savedFish: 7);
+		Host.Click("ShopButton");
+		Host.Wait(0.1f);
+		Assert.Equal(7, Play.Get<Shop>("Shop").money);
+		Assert.False(Play.Get<GUIText>("GUITap").enabled);
+		Assert.Null(Camera.main);
+		Host.Click("Item1");
+		Host.Wait(0.1f);
+		Assert.Contains("Bought", Play.Log.ToString());
+		Assert.False(GameObject.Find("Goldfish").GetComponent<Renderer>().enabled);
+		Assert.True(GameObject.Find("Seahorse").GetComponent<Renderer>().enabled);
+		Play.Keys(KeyCode.Escape, 1);
+		Assert.True(Play.Get<GUIText>("GUITap").enabled);
+		Assert.NotNull(Camera.main);
+	}
+
+	[Fact]
+	public void EffectsEndThemselves()
+	{
+		Play.Boot();
+		GameObject explosion = (GameObject)Object.Instantiate(GameObject.Find("Pufferfish").GetComponent<PufferFish>().explodeEffect, Vector3.zero, Quaternion.identity);
+		ParticleSystem sparks = explosion.transform.FindChild("Sparks").particleSystem;
+		Assert.False(sparks.enableEmission);
+		Host.Wait(0.02f);
+		Assert.True(sparks.enableEmission);
+		Rock rock = GameObject.Find("FallingStone").GetComponent<Rock>();
+		GameObject hit = (GameObject)Object.Instantiate(rock.hitPlayer, Vector3.zero, Quaternion.identity);
+		GameObject ground = (GameObject)Object.Instantiate(rock.hitGround, Vector3.zero, Quaternion.identity);
+		Host.Wait(1.1f);
+		Assert.InRange(hit.transform.position.magnitude, 4, 6);
+		Assert.False(hit.GetComponent<ParticleSystem>().IsAlive(true));
+		Assert.False(hit.GetComponent<CFX3_Demo_Translate>().enabled);
+		Host.Wait(1.5f);
+		Assert.False(explosion || hit || ground);
+		Quaternion spin = GameObject.Find("PowerUp").transform.rotation;
+		Host.Click("ShopButton");
+		Host.Wait(0.5f);
+		Assert.NotEqual(spin, GameObject.Find("PowerUp").transform.rotation);
+		Transform shopCam = GameObject.Find("ShopCamera").transform;
+		Assert.NotEqual(-10, shopCam.position.z, 1);
+		Assert.Equal(10, Vector3.Distance(shopCam.position, GameObject.Find("Shop").transform.position), 2);
+	}
+
+	[Fact]
+	public void TheRockObstacleLogsTheCollision()
+	{
+		Play.Boot();
+		Play.Start();
+		Play.Ahead("Rock", 3, Play.Fish.position.y);
+		Host.Wait(0.1f);
+		Assert.Contains("COL ENTERED", Play.Log.ToString());
+		Assert.True(Play.Fish.position.x < GameObject.Find("Rock").transform.position.x - 1.5f);
 	}
 }
