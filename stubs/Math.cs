@@ -204,6 +204,8 @@ namespace UnityEngine
 	{
 		static System.Random rng = new System.Random();
 
+		public static int seed { set { rng = new System.Random(value); } }
+
 		/// <summary>An integer from min up to, not including, max.</summary>
 		public static int Range(int min, int max) { return max > min ? rng.Next(min, max) : min; }
 

@@ -102,10 +102,10 @@ public class CoreJobTests
 		Assert.Equal(Scenes.UntouchableLayer, Play.Fish.gameObject.layer);
 		Assert.Equal(45, Play.Control.speed);
 		Assert.Contains("sound: escape", Play.Log.ToString());
+		Assert.Null(GameObject.Find("Overlay"));
 		Host.Wait(2.5f);
 		Assert.Equal(25, Play.Control.speed);
 		Assert.True(PlayerControl.isVulnerable);
-		Assert.Null(GameObject.Find("Overlay"));
 	}
 
 	[Fact]

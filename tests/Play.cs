@@ -11,6 +11,7 @@ static class Play
 
 	public static void Boot(bool game = true, int savedDistance = 0, int savedFish = 0)
 	{
+		UnityEngine.Random.seed = 1;
 		GameStart.isStart = false;
 		PauseGame.isPause = false;
 		PlayerControl.isVulnerable = true;
