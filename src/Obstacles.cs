@@ -34,6 +34,7 @@ public class Obstacles : MonoBehaviour
 		{
 			player = GameObject.FindWithTag("Player").transform;
 		}
+		OnInstantiate();
 	}
 	
 	// Update is called once per frame

@@ -35,6 +35,14 @@ public class Population : MonoBehaviour {
 	/// the body so the new force starts from rest. It then schedules itself again after 1 to 3
 	/// seconds.
 	/// </summary>
+	/// <summary>
+	/// Sent up from the fish that touched it: counts it on the GameController and removes it.
+	/// </summary>
+	void GetEaten(){
+		GameObject.FindWithTag("GameController").SendMessage("OnEaten", SendMessageOptions.DontRequireReceiver);
+		Destroy(gameObject);
+	}
+	
 	IEnumerator DirChangeTimer(){
 		dir = Random.Range(0,4);
 		rigidbody.velocity = Vector3.zero;

@@ -28,12 +28,6 @@ public class PowerUp : MonoBehaviour {
 
 		if(other.tag == "Player")
 		{
-			// Blocks a second pickup while the boost is active; otherwise oldSpeed would capture
-			// the already boosted speed.
-			if(isUsed)
-			{
-				return;
-			}
 			MorePower();
 		}
 		
@@ -41,6 +35,12 @@ public class PowerUp : MonoBehaviour {
 	
 	private void MorePower()
 	{
+		// Blocks a second pickup while the boost is active; otherwise oldSpeed would capture
+		// the already boosted speed.
+		if(isUsed)
+		{
+			return;
+		}
 		renderer.enabled = false;
 		isUsed = true;
 		iPower = Instantiate(powerUp,transform.position,Quaternion.identity) as GameObject;

@@ -20,6 +20,7 @@ public class PowerUpManager : MonoBehaviour {
 		{
 			player = (GameObject.FindWithTag("Player")).transform;
 		}
+		OnInstantiate();
 	
 	}
 	

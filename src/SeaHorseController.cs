@@ -85,6 +85,7 @@ public class SeaHorseController : MonoBehaviour
 		if (collidedCount >= 5)
 		{
 			collidedCount = 0;
+			index = 0;
 			pc.enabled = true;
 			pc.isRide = false;
 			transform.localScale = new Vector3(1, 1, 1);
@@ -92,7 +93,7 @@ public class SeaHorseController : MonoBehaviour
 
 			foreach (GameObject j in GameObject.FindGameObjectsWithTag("Obstacle"))
 			{
-				// Assumes as many stored obstacles as jellies; index is never reset.
+				// Assumes as many stored obstacles as jellies.
 				oldObstacles[index].SetActive(true);
 				oldObstacles[index].transform.position = j.transform.position;
 				index++;

@@ -35,6 +35,7 @@ public class Shark : MonoBehaviour {
 		if(PauseGame.isPause){
 			return;
 		}
+		OnSetPos();
 		OnFollow();
 		OnDistance();		
 
@@ -71,6 +72,7 @@ public class Shark : MonoBehaviour {
 		
 		//Distance marker it is able to attack or it is not
 		if(range < 20f){
+			GetComponent<SharkAttack>().OnFinish();
 			return;
 		}
 		

@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+public class JoinRuleTests
+{
+	static Vector3 Edge { get { return GameObject.Find("GameController").transform.position; } }
+
+	/// <summary>Puts the object into the level manager's trigger and returns how far it was moved.</summary>
+	static float Recycle(string name)
+	{
+		GameObject g = GameObject.Find(name);
+		g.transform.position = new Vector3(Edge.x, 10, 0);
+		float x = g.transform.position.x;
+		Host.Wait(0.02f);
+		return g.transform.position.x - x;
+	}
+
+	[Fact]
+	public void TheLevelManagerMovesEachKindByItsWidthTimesItsNumber()
+	{
+		Play.Boot();
+		Play.Start();
+		Assert.Equal(2 * 20, Recycle("Plant"));
+		Quaternion turned = GameObject.Find("Rock").transform.rotation;
+		Assert.Equal(3 * 30, Recycle("Rock"));
+		Assert.NotEqual(turned, GameObject.Find("Rock").transform.rotation);
+		Rock stone = GameObject.Find("FallingStone").GetComponent<Rock>();
+		stone.transform.position -= new Vector3(0, 10, 0);
+		Assert.Equal(3 * 750, Recycle("FallingRock"));
+		Assert.Equal(24, stone.transform.position.y);
+		Assert.Equal(2 * 20, Recycle("PufferFish"));
+		Assert.InRange(GameObject.Find("PufferFish").transform.position.y, 5, 35);
+		Assert.Equal(2 * 500, Recycle("PowerUp"));
+		GameObject.Find("SeaHorse").GetComponent<Renderer>().enabled = false;
+		Assert.Equal(2 * 500, Recycle("SeaHorseRide"), 0);
+		Assert.True(GameObject.Find("SeaHorse").GetComponent<Renderer>().enabled);
+		Assert.Equal(20 * 4, Recycle("ground"));
+		GameObject tiny = GameObject.Find("TinyFish");
+		Recycle("TinyFish");
+		Assert.False(tiny);
+	}
+
+	[Fact]
+	public void TooFewTapsInTheSharksLastChanceMeanTheFishIsEaten()
+	{
+		Play.Boot();
+		Play.Start();
+		Host.Wait(1);
+		Play.Ahead("Rock", 3, 3);
+		Host.Wait(1.6f);
+		SharkAttack attack = Play.Get<SharkAttack>("Shark");
+		Assert.True(attack.isLastChance);
+		Play.Keys(KeyCode.Space, 4);
+		Assert.True(attack.isLastChance);
+		Host.Wait(4);
+		Assert.False(attack.enabled);
+		Assert.NotNull(GameObject.Find("Overlay"));
+		Assert.Contains("sound: adios", Play.Log.ToString());
+	}
+
+	[Fact]
+	public void ASecondPickupDuringTheBoostDoesNothing()
+	{
+		Play.Boot();
+		Play.Start();
+		Play.Ahead("PowerUp", 3);
+		Host.Wait(0.5f);
+		Play.Ahead("PowerUp", 3);
+		Host.Wait(0.5f);
+		Assert.Equal(45, Play.Control.speed);
+		Host.Wait(3.5f);
+		Assert.Equal(25, Play.Control.speed);
+	}
+}
