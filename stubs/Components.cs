@@ -40,7 +40,7 @@ namespace UnityEngine
 
 	public class Font : Object
 	{
-		/// <summary>The one font that every text uses unless it is given another.</summary>
+		/// <summary>The one font that every text uses.</summary>
 		internal static Font shared;
 
 		public Material material = new Material { name = "Font Material" };
@@ -63,15 +63,9 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour
 	{
-		Font own;
-
 		public string text = "";
 
-		public Font font
-		{
-			get { return own ?? (Font.shared ?? (Font.shared = new Font { name = "Arial" })); }
-			set { own = value; }
-		}
+		public Font font { get { return Font.shared ?? (Font.shared = new Font { name = "Default Font" }); } }
 	}
 
 	public class GUITexture : Behaviour
@@ -148,10 +142,9 @@ namespace UnityEngine
 		public bool isTrigger;
 
 		internal virtual Vector3 Size { get { return new Vector3(1, 1, 1); } }
-		internal virtual Vector3 Center { get { return Vector3.zero; } }
 
-		internal Vector3 Min { get { return transform.position + Vector3.Scale(transform.lossyScale, Center) - Half; } }
-		internal Vector3 Max { get { return transform.position + Vector3.Scale(transform.lossyScale, Center) + Half; } }
+		internal Vector3 Min { get { return transform.position - Half; } }
+		internal Vector3 Max { get { return transform.position + Half; } }
 
 		Vector3 Half
 		{
@@ -181,10 +174,8 @@ namespace UnityEngine
 	public class BoxCollider : Collider
 	{
 		public Vector3 size = new Vector3(1, 1, 1);
-		public Vector3 center;
 
 		internal override Vector3 Size { get { return size; } }
-		internal override Vector3 Center { get { return center; } }
 	}
 
 	public class CharacterController : Collider

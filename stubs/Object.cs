@@ -81,8 +81,6 @@ namespace UnityEngine
 		public string tag { get; set; }
 		public Transform transform { get; private set; }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -193,7 +191,7 @@ namespace UnityEngine
 
 		internal override bool dead { get { return destroyed || gameObject.destroyed; } }
 
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
 

@@ -113,8 +113,7 @@ public class CoreJobTests
 	{
 		Play.Boot();
 		Play.Start();
-		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
-		Host.Wait(3);
+		Play.GameOverByThePlant();
 		Assert.True(PlayerControl.isGameOver);
 		Assert.NotNull(GameObject.Find("Overlay"));
 		int distance = Play.Get<Distance>("GUIDistance").getDistance();
@@ -194,8 +193,7 @@ public class CoreJobTests
 	{
 		Play.Boot();
 		Play.Start();
-		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
-		Host.Wait(3);
+		Play.GameOverByThePlant();
 		Host.Click("RestartText");
 		Host.Wait(0.1f);
 		Assert.NotNull(GameObject.Find("RestartBubbles"));
@@ -222,8 +220,7 @@ public class CoreJobTests
 		Assert.True(Host.Quitted);
 		Play.Boot();
 		Play.Start();
-		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
-		Host.Wait(3);
+		Play.GameOverByThePlant();
 		Host.Click("ExitText");
 		Host.Wait(0.1f);
 		Assert.True(Host.Quitted);

@@ -14,8 +14,7 @@ public class JoinJobTests
 		Assert.False(tiny);
 		Assert.Equal("1", Play.Get<GUIText>("GUIEaten").text);
 		Assert.True(Play.Control.willEat);
-		Play.Ahead("Plant", 3, Play.Fish.position.y - 2);
-		Host.Wait(3);
+		Play.GameOverByThePlant();
 		Assert.Equal(1, PlayerPrefs.GetInt("TinyFish"));
 	}
 
@@ -71,14 +70,10 @@ public class JoinJobTests
 	{
 		Play.Boot();
 		Play.Start();
-		Host.Wait(1);
-		Play.Ahead("Rock", 3, 3);
-		Host.Wait(0.1f);
-		Shark shark = Play.Get<Shark>("Shark");
-		Assert.InRange(Play.Fish.position.x - shark.transform.position.x, 40, 50);
+		SharkAttack attack = Play.CaughtByTheShark();
+		Shark shark = attack.s;
+		Assert.Contains("JUST COLLIDEED", Play.Log.ToString());
 		Assert.False(Play.Control.didCollide);
-		Host.Wait(1.5f);
-		SharkAttack attack = shark.GetComponent<SharkAttack>();
 		Assert.True(attack.isLastChance);
 		Assert.True(Play.Get<GUITexture>("Blackstripe-top").enabled);
 		Assert.Contains("sound: chase", Play.Log.ToString());

@@ -45,10 +45,7 @@ public class JoinRuleTests
 	{
 		Play.Boot();
 		Play.Start();
-		Host.Wait(1);
-		Play.Ahead("Rock", 3, 3);
-		Host.Wait(1.6f);
-		SharkAttack attack = Play.Get<SharkAttack>("Shark");
+		SharkAttack attack = Play.CaughtByTheShark();
 		Assert.True(attack.isLastChance);
 		Play.Keys(KeyCode.Space, 4);
 		Assert.True(attack.isLastChance);

@@ -50,6 +50,22 @@ static class Play
 		return g;
 	}
 
+	/// <summary>Puts the plant in the fish's way and lets its last chance run out.</summary>
+	public static void GameOverByThePlant()
+	{
+		Ahead("Plant", 3, Fish.position.y - 2);
+		Host.Wait(3);
+	}
+
+	/// <summary>Lets the fish sink, then blocks it with the rock until the shark has come.</summary>
+	public static SharkAttack CaughtByTheShark()
+	{
+		Host.Wait(1);
+		Ahead("Rock", 3, 3);
+		Host.Wait(1.6f);
+		return Get<SharkAttack>("Shark");
+	}
+
 	public static void Keys(KeyCode key, int times)
 	{
 		for (int i = 0; i < times; i++)
