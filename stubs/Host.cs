@@ -317,6 +317,7 @@ namespace UnityEngine
 
 		static void Mouse(GameObject g, string name, string message)
 		{
+			Phase(null); // Start first, for an object that this frame's input made active
 			if (g == null)
 				Print("error: no active object named " + name);
 			else
