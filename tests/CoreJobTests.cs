@@ -47,6 +47,7 @@ public class CoreJobTests
 		Assert.True(Play.Fish.position.x > x);
 		Assert.InRange(Play.Fish.eulerAngles.z, 1, 25);
 		Assert.True(GameObject.Find("Bubbles").activeInHierarchy);
+		Assert.Equal(1 - 1f / 7, GameObject.Find("Goldfish").GetComponent<Renderer>().material.mainTextureOffset.y, 3);
 		y = Play.Fish.position.y;
 		Host.Release("ControlArea");
 		Host.Wait(1);

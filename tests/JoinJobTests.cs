@@ -13,7 +13,7 @@ public class JoinJobTests
 		Host.Wait(0.2f);
 		Assert.False(tiny);
 		Assert.Equal("1", Play.Get<GUIText>("GUIEaten").text);
-		Assert.True(Play.Control.willEat);
+		Assert.Equal(1 - 3f / 7, GameObject.Find("Goldfish").GetComponent<Renderer>().material.mainTextureOffset.y, 3);
 		Play.GameOverByThePlant();
 		Assert.Equal(1, PlayerPrefs.GetInt("TinyFish"));
 	}
