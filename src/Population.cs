@@ -31,11 +31,6 @@ public class Population : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Picks one of four drift directions (integer Random.Range excludes 4, so 0 to 3) and stops
-	/// the body so the new force starts from rest. It then schedules itself again after 1 to 3
-	/// seconds.
-	/// </summary>
-	/// <summary>
 	/// Sent up from the fish that touched it: counts it on the GameController and removes it.
 	/// </summary>
 	void GetEaten(){
@@ -43,6 +38,11 @@ public class Population : MonoBehaviour {
 		Destroy(gameObject);
 	}
 	
+	/// <summary>
+	/// Picks one of four drift directions (integer Random.Range excludes 4, so 0 to 3) and stops
+	/// the body so the new force starts from rest. It then schedules itself again after 1 to 3
+	/// seconds.
+	/// </summary>
 	IEnumerator DirChangeTimer(){
 		dir = Random.Range(0,4);
 		rigidbody.velocity = Vector3.zero;
