@@ -182,23 +182,30 @@ namespace UnityEngine
 	{
 		internal override Vector3 Size { get { return new Vector3(1, 2, 1); } }
 
-		/// <summary>Moves axis by axis; an axis that would carry it into a solid collider stops, and counts as a contact.</summary>
+		/// <summary>
+		/// Moves axis by axis, in steps no longer than the thinnest solid so that none is skipped; an axis
+		/// that would carry it into a solid collider stops there, and counts as a contact.
+		/// </summary>
 		public void Move(Vector3 motion)
 		{
 			for (int axis = 0; axis < 3; axis++)
 			{
-				if (motion[axis] == 0)
-					continue;
-				Vector3 from = transform.position, to = from;
-				to[axis] += motion[axis];
-				List<Collider> before = Physics.Solids(this).Where(s => Physics.Overlap(this, s)).ToList();
-				transform.position = to;
-				List<Collider> hit = Physics.Solids(this).Where(s => !before.Contains(s) && Physics.Overlap(this, s)).ToList();
-				if (hit.Count == 0)
-					continue;
-				transform.position = from;
-				foreach (Collider s in hit)
-					Physics.touching.Add(Physics.Pair(this, s));
+				float thinnest = Physics.Solids(this).Select(s => s.Max[axis] - s.Min[axis]).DefaultIfEmpty(1).Min();
+				int steps = (int)Math.Ceiling(Math.Abs(motion[axis]) / thinnest);
+				for (int step = 0; step < steps; step++)
+				{
+					Vector3 from = transform.position, to = from;
+					to[axis] += motion[axis] / steps;
+					List<Collider> before = Physics.Solids(this).Where(s => Physics.Overlap(this, s)).ToList();
+					transform.position = to;
+					List<Collider> hit = Physics.Solids(this).Where(s => !before.Contains(s) && Physics.Overlap(this, s)).ToList();
+					if (hit.Count == 0)
+						continue;
+					transform.position = from;
+					foreach (Collider s in hit)
+						Physics.touching.Add(Physics.Pair(this, s));
+					break;
+				}
 			}
 		}
 	}
