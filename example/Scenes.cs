@@ -281,6 +281,7 @@ public static class Scenes
 		{
 			GameObject ground = Make("ground", 20 * i, -1);
 			Box(ground, 20, 2, false);
+			Look(ground);
 			Add<Rigidbody>(ground);
 		}
 

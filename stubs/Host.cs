@@ -2,6 +2,7 @@
 // host registers, runs frames in the engine's message order, feeds input and prints the screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -324,27 +325,55 @@ namespace UnityEngine
 				Deliver(g, message, null);
 		}
 
-		/// <summary>What a renderer would draw: camera, renderers, GUI textures, texts and OnGUI's drawing.</summary>
+		/// <summary>What a renderer would draw: cameras, renderers, GUI textures and texts, particles and OnGUI's drawing.</summary>
 		public static string Show()
 		{
 			StringBuilder sb = new StringBuilder();
-			Camera cam = Camera.main;
-			sb.AppendLine("camera " + (cam != null ? cam.transform.position.ToString() : "none"));
-			foreach (GameObject g in Live())
+			List<GameObject> live = Live().ToList();
+			foreach (Camera cam in live.SelectMany(g => g.components.OfType<Camera>()).Where(c => c.enabled))
+				sb.AppendLine("camera " + cam.name + " " + cam.transform.position + Angle(cam.transform));
+			foreach (GameObject g in live)
 				foreach (Component c in g.components)
 				{
-					if (c is Renderer && ((Renderer)c).enabled)
-						sb.AppendLine("renderer " + g.name + " " + g.transform.position);
-					if (c is GUITexture && ((GUITexture)c).enabled)
-						sb.AppendLine("texture " + g.name);
-					if (c is GUIText && ((GUIText)c).enabled)
-						sb.AppendLine("text " + ((GUIText)c).text.Replace("\n", " "));
+					Transform t = g.transform;
+					Renderer r = c as Renderer;
+					if (r != null && r.enabled)
+					{
+						Vector3 s = t.lossyScale;
+						Material m = r.material;
+						sb.AppendLine("renderer " + g.name + " " + t.position + Angle(t)
+							+ (s.x != 1 || s.y != 1 || s.z != 1 ? " scale " + s : "")
+							+ (m.color.a < 1 ? " alpha " + Num(m.color.a) : "")
+							+ (m.mainTextureScale.x != 1 || m.mainTextureScale.y != 1
+								? " cell (" + Num(m.mainTextureOffset.x) + ", " + Num(m.mainTextureOffset.y) + ")" : ""));
+					}
+					string at = " (" + Num(t.position.x) + ", " + Num(t.position.y) + ") alpha ";
+					GUITexture tex = c as GUITexture;
+					if (tex != null && tex.enabled)
+						sb.AppendLine("texture " + g.name + at + Num(tex.color.a)
+							+ (tex.texture != null && tex.texture.name != g.name ? " " + tex.texture.name : ""));
+					GUIText text = c as GUIText;
+					if (text != null && text.enabled)
+						sb.AppendLine("text " + text.text.Replace("\n", " ") + at + Num(text.font.material.color.a));
 					if (c is TextMesh)
 						sb.AppendLine("text " + ((TextMesh)c).text.Replace("\n", " "));
+					if (c is ParticleSystem && ((ParticleSystem)c).IsAlive(false))
+						sb.AppendLine("particles " + g.name + " " + t.position);
 				}
 			foreach (string d in drawn)
 				sb.AppendLine("gui " + d);
 			return sb.ToString();
 		}
+
+		/// <summary>The euler angles where they are not zero: a tilt or jiggle turns z, a spin turns y.</summary>
+		static string Angle(Transform t)
+		{
+			Vector3 e = t.eulerAngles;
+			for (int i = 0; i < 3; i++)
+				e[i] = (float)Math.Round(e[i], 1) % 360 + 0f; // + 0 turns -0 into 0
+			return e.x != 0 || e.y != 0 || e.z != 0 ? " angle " + e : "";
+		}
+
+		static string Num(float f) { return f.ToString("0.##", CultureInfo.InvariantCulture); }
 	}
 }
