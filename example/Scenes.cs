@@ -194,7 +194,9 @@ public static class Scenes
 		Add<SpriteControl>(shark);
 		Shark s = Add<Shark>(shark);
 		s.clipChase = Clip("chase");
-		s.minHeight = 2;
+		// The catch pulls the fish to 5 below the shark, which is at most 2 below this: above the ground
+		// (top 0) and half the fish.
+		s.minHeight = 9;
 		SharkAttack attack = Add<SharkAttack>(shark);
 		attack.stripeBottom = hud.stripeBottom;
 		attack.stripeTop = hud.stripeTop;

@@ -83,6 +83,7 @@ public class JoinJobTests
 		Assert.True(shark.isMoveBack);
 		Host.Wait(1);
 		Assert.True(shark.range > 30);
+		Assert.True(Play.Fish.position.y >= 1, "the freed fish stays above the ground");
 		Assert.Contains("sound: music", Play.Log.ToString());
 	}
 
