@@ -311,6 +311,7 @@ public static class Scenes
 		jelly.tag = "Obstacle";
 		jelly.layer = ObstacleLayer;
 		Box(jelly, 2, 2, true);
+		Add<Rigidbody>(jelly);
 		Look(jelly);
 		Host.Keep(jelly);
 

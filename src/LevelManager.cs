@@ -75,7 +75,7 @@ public class LevelManager : MonoBehaviour {
 				numbBGPanels = 20;
 				pos.y = Random.Range(5,35);
 			}
-			if(collider.name == "JellyFish")
+			if(collider.name == "JellyFish(Clone)")
 			{
 				numbBGPanels = 120;
 				// posMin is larger than posMax, so this range is effectively between -5 and 45.

@@ -34,6 +34,9 @@ public class JoinRuleTests
 		GameObject.Find("SeaHorse").GetComponent<Renderer>().enabled = false;
 		Assert.Equal(2 * 500, Recycle("SeaHorseRide"), 0);
 		Assert.True(GameObject.Find("SeaHorse").GetComponent<Renderer>().enabled);
+		Object.Instantiate(GameObject.Find("SeaHorseRide").GetComponent<SeaHorseTrigger>().jelly, Vector3.zero, Quaternion.identity);
+		Assert.Equal(2 * 120, Recycle("JellyFish(Clone)"));
+		Assert.InRange(GameObject.Find("JellyFish(Clone)").transform.position.y, -5, 45);
 		Assert.Equal(20 * 4, Recycle("ground"));
 		GameObject tiny = GameObject.Find("TinyFish");
 		Recycle("TinyFish");
