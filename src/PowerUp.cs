@@ -10,11 +10,12 @@ public class PowerUp : MonoBehaviour {
 	public GameObject powerUp;
 	GameObject iPower;
 	float oldSpeed;
-	bool isUsed;
+	static bool isUsed;
 	
 	// Use this for initialization
 	void Start () {
 		pc = (GameObject.FindWithTag("Player")).GetComponent<PlayerControl>();
+		isUsed = false;
 
 	}
 	
@@ -35,8 +36,8 @@ public class PowerUp : MonoBehaviour {
 	
 	private void MorePower()
 	{
-		// Blocks a second pickup while the boost is active; otherwise oldSpeed would capture
-		// the already boosted speed.
+		// Blocks a second pickup, this one or another, while the boost is active; otherwise
+		// oldSpeed would capture the already boosted speed.
 		if(isUsed)
 		{
 			return;

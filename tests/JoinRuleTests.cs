@@ -66,6 +66,7 @@ public class JoinRuleTests
 		Play.Ahead("PowerUp", 3);
 		Host.Wait(0.5f);
 		Play.Ahead("PowerUp", 3);
+		Play.Ahead("PowerUp(Clone)", 6);
 		Host.Wait(0.5f);
 		Assert.Equal(45, Play.Control.speed);
 		Host.Wait(3.5f);
