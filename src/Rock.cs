@@ -40,6 +40,9 @@ public class Rock : MonoBehaviour {
 	}
 	//This is invoke from a message
 	void SetTime(){
+		if(isFalling){
+			return;
+		}
 		currentTime = Time.time + timetillFall;
 		isFallDown = true;
 	}
@@ -62,6 +65,7 @@ public class Rock : MonoBehaviour {
 	//reset the rock to its original position and state
 	void ResetPos(){
 		transform.position = new Vector3(transform.position.x, startPos.y, 0);
+		velocity = Vector3.zero;
 		isFalling = false;
 		isFallDown = false;
 		canKill = true;

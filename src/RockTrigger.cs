@@ -18,7 +18,8 @@ public class RockTrigger : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Each time the player enters, the linked rock's countdown starts again through SetTime.
+	/// Each time the player enters, the linked rock's countdown starts again through SetTime,
+	/// unless the rock is already falling.
 	/// </summary>
 	void OnTriggerEnter(Collider other){
 		if(other.tag == "Player"){

@@ -155,8 +155,13 @@ public class CoreJobTests
 		Play.Boot();
 		Play.Start();
 		Host.Wait(0.5f);
-		Play.Ahead("FallingRock", 30, 30);
-		Host.Wait(1.5f);
+		Transform stone = Play.Ahead("FallingRock", 30, 30).transform.FindChild("FallingStone");
+		Host.Wait(0.6f);
+		float y = stone.position.y;
+		Play.Ahead("RockTrigger", 0);
+		Host.Wait(0.06f);
+		Assert.True(stone.position.y < y, "the falling rock goes on falling");
+		Host.Wait(0.84f);
 		Assert.Contains("sound: smash", Play.Log.ToString());
 		Assert.NotNull(GameObject.Find("HitPlayer(Clone)"));
 		Assert.False(Play.Fish.GetComponent<Renderer>().enabled);
