@@ -69,8 +69,8 @@ public class Plant : MonoBehaviour {
 			return;
 		}
 
-		// timeFactor is never reset here, so a second trap in the same run drains faster than the
-		// first.
+		// timeFactor is reset on escape, so a second trap in the same run drains no faster than
+		// the first.
 		timeFactor += Time.deltaTime;
 		lastChanceCount -= Time.deltaTime * timeFactor;
 		if(lastChanceCount < -5.0f)
@@ -88,6 +88,7 @@ public class Plant : MonoBehaviour {
 		if(lastChanceCount >= 5.0f)
 		{
 			lastChanceCount = 0.0f;
+			timeFactor = 1.0f;
 			player.gameObject.SendMessage("OnEnable",SendMessageOptions.DontRequireReceiver);
 			player.gameObject.SendMessage("OnInvulnerable",SendMessageOptions.DontRequireReceiver);
 			

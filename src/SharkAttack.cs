@@ -83,6 +83,7 @@ public class SharkAttack : MonoBehaviour {
 		//If you were succesfully escaped from the shark
 		if(lastChanceCount >= 5){
 			lastChanceCount = 0;
+			timeFactor = 1;
 			player.gameObject.SendMessage("OnEnable", SendMessageOptions.DontRequireReceiver);
 			player.gameObject.SendMessage("OnInvulnerable", SendMessageOptions.DontRequireReceiver);
 			

@@ -102,6 +102,7 @@ public class CoreJobTests
 		Assert.False(PlayerControl.isGameOver);
 		Assert.Equal(Scenes.UntouchableLayer, Play.Fish.gameObject.layer);
 		Assert.Equal(45, Play.Control.speed);
+		Assert.Equal(1, plant.timeFactor);
 		Assert.Contains("sound: escape", Play.Log.ToString());
 		Assert.Null(GameObject.Find("Overlay"));
 		Host.Wait(2.5f);

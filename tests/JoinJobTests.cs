@@ -81,6 +81,7 @@ public class JoinJobTests
 		Assert.False(attack.isLastChance);
 		Assert.False(PlayerControl.isGameOver);
 		Assert.True(shark.isMoveBack);
+		Assert.Equal(1, attack.timeFactor);
 		Host.Wait(1);
 		Assert.True(shark.range > 30);
 		Assert.True(Play.Fish.position.y >= 1, "the freed fish stays above the ground");
