@@ -43,11 +43,11 @@ public class Obstacles : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The loop is inclusive, so it spawns spawnQuantity + 1 obstacles.
+	/// Spawns spawnQuantity obstacles.
 	/// </summary>
 	void OnInstantiate()
 	{
-		for (int i = 0; i <= spawnQuantity; i++)
+		for (int i = 0; i < spawnQuantity; i++)
 		{
 			iObject.Add(Instantiate(OnObstacleChoose(), new Vector3(obPos.x,obPos.y,0),Quaternion.identity) as GameObject);
 		}
@@ -98,7 +98,7 @@ public class Obstacles : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Removes obstacles within 25 units of the player from the list without destroying them.
+	/// Destroys the obstacles within 25 units of the player and removes them from the list.
 	/// </summary>
 	void OnClear()
 	{
@@ -113,6 +113,7 @@ public class Obstacles : MonoBehaviour
 			range = Vector3.Distance(go.transform.position, player.position);
 			if (range < 25)
 			{
+				Destroy(go);
 				iObject.Remove(go);
 				Debug.Log("Destroyed GameObject " + go.name);
 			}

@@ -31,8 +31,8 @@ public class PowerUpManager : MonoBehaviour {
 	
 	void OnInstantiate()
 	{
-		// The <= makes spawnQuantity + 1 objects; the default of 1 spawns two.
-		for(int i = 0; i <= spawnQuantity; i++)
+		// Makes spawnQuantity objects; the default of 1 spawns one.
+		for(int i = 0; i < spawnQuantity; i++)
 		{
 
 			iPower.Add(Instantiate(OnObstacleChoose(),new Vector3(powerPos.x,powerPos.y,0),Quaternion.Euler(new Vector3(90,180,0)))as GameObject);
@@ -66,6 +66,7 @@ public class PowerUpManager : MonoBehaviour {
 			
 			if (range < 25)
 			{
+				Destroy(g);
 				iPower.Remove(g);
 				Debug.Log ("Destroyed GameObject " + g.name);
 			}

@@ -33,8 +33,8 @@ public class JoinJobTests
 		Play.Boot();
 		Obstacles obstacles = Play.Get<Obstacles>("ObstacleSpawner");
 		PowerUpManager powerUps = Play.Get<PowerUpManager>("PowerUpSpawner");
-		Assert.Equal(4, obstacles.iObject.Count);
-		Assert.Equal(2, powerUps.iPower.Count);
+		Assert.Equal(3, obstacles.iObject.Count);
+		Assert.Single(powerUps.iPower);
 		foreach (GameObject g in obstacles.iObject.Concat(powerUps.iPower))
 		{
 			Assert.InRange(g.transform.position.x, 50, 300);
