@@ -48,7 +48,7 @@ public class EatenFish : MonoBehaviour {
 	
 	void OnReScaleGUITex()
 	{
-		eatenFishesFish.pixelInset.Set(-64,-29,64,29);
+		eatenFishesFish.pixelInset = new Rect(-64,-29,64,29);
 	}
 
 	public int GetEaten()

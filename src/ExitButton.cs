@@ -58,9 +58,9 @@ public class ExitButton : MonoBehaviour {
 			}
 			if(touch.phase == TouchPhase.Ended)
 			{
+				guiTexture.texture = originTexture;
 				if(guiTexture.HitTest(touch.position))
 				{
-					guiTexture.texture = originTexture;
 					Application.Quit();
 				}
 

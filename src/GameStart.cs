@@ -18,7 +18,7 @@ public class GameStart : MonoBehaviour
 	public GameObject shark;
 	public GameObject bubbles;
 
-	public float sharkFadeTime = 1;
+	public float sharkFadeTime = 0;
 
 	PlayerControl pc;
 	SaveManager sm;
@@ -108,7 +108,7 @@ public class GameStart : MonoBehaviour
 		if (isStart)
 		{
 
-			if (sharkShadow.renderer.material.color.a < 0.99f)
+			if (sharkShadow.renderer.material.color.a < 1)
 			{
 				sharkFadeTime += Time.deltaTime;
 				sharkShadow.renderer.material.color = new Color(1, 1, 1, sharkFadeTime);

@@ -53,7 +53,7 @@ public class LevelManager : MonoBehaviour {
 			if(collider.name == "Rock")
 			{
 				numbBGPanels = 30;
-				collider.transform.rotation = new Quaternion(0,0,Random.Range(0,360),1);
+				collider.transform.rotation = Quaternion.Euler(0,0,Random.Range(0,360));
 			}
 			if(collider.name == "FallingRock")
 			{
