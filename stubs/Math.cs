@@ -171,8 +171,6 @@ namespace UnityEngine
 
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
-		public void Set(float x, float y, float width, float height) { this = new Rect(x, y, width, height); }
-
 		public override string ToString() { return string.Format("({0:F0}, {1:F0}, {2:F0}, {3:F0})", x, y, width, height); }
 	}
 
