@@ -15,7 +15,7 @@ public class TextTransition : MonoBehaviour
 	/// <summary>
 	/// Degrees-to-radians factor, so angle counts in degrees for Mathf.Sin.
 	/// </summary>
-	protected float toDegrees = 2 * Mathf.PI / 360;
+	protected float toRadians = 2 * Mathf.PI / 360;
 
 	public float timeDelay = 2.0f;
 
@@ -47,7 +47,7 @@ public class TextTransition : MonoBehaviour
 
 		if (gt.transform.position.x <= 0.5f)
 		{
-			gt.transform.position = new Vector3(0.5f, maxUpDown * Mathf.Sin(angle * toDegrees),0);
+			gt.transform.position = new Vector3(0.5f, maxUpDown * Mathf.Sin(angle * toRadians),0);
 		}
 	}
 
