@@ -28,20 +28,16 @@ public class GUIFade : MonoBehaviour {
 	
 	void Fade(bool fadeIn){
 		if (fadeIn) {
-			float alpha = guiText.font.material.color.a;
-			
 			// Alpha shown is 1 - timeLeft/fadeDuration, e.g. with 2 s and 0.5 s left, 0.75
 			// opacity.
-			alpha = timeLeft/fadeDuration;
+			float alpha = timeLeft/fadeDuration;
 			
 			if(alpha>1.0f){
 				alpha = 1.0f;
 			}
 			guiText.font.material.color = new Color(origRed,origGreen,origBlue,1-alpha);
 		} else {
-			float alpha = guiText.font.material.color.a;
-			
-			alpha = timeLeft/-fadeDuration;
+			float alpha = timeLeft/-fadeDuration;
 			
 			if(alpha<0.0f){
 				alpha = 0.0f;

@@ -32,10 +32,9 @@ public class GUIFadeTexture : MonoBehaviour
 	{
 		if (fadeIn)//fade in
 		{
-			float fadeAmount = guiTexture.color.a;
 			// timeLeft counts down from fadeDuration, so alpha rises from 0 to 1; e.g. duration 2
 			// and timeLeft 0.5 give alpha 0.75.
-			fadeAmount = timeLeft / fadeDuration;			
+			float fadeAmount = timeLeft / fadeDuration;			
 			if (fadeAmount > 1)
 			{
 				fadeAmount = 1;
@@ -44,8 +43,7 @@ public class GUIFadeTexture : MonoBehaviour
 		}
 		else//fade out
 		{
-			float fadeAmount = guiTexture.color.a;
-			fadeAmount = timeLeft / -fadeDuration;			
+			float fadeAmount = timeLeft / -fadeDuration;			
 			if (fadeAmount < 0)
 			{
 				fadeAmount = 0;

@@ -120,8 +120,7 @@ public class GameStart : MonoBehaviour
 	{
 		if (fadeIn)
 		{
-			float a = guiTap.font.material.color.a;
-			a = (timeLeft / fadeDuration);
+			float a = timeLeft / fadeDuration;
 			if (a > 1)
 			{
 				a = 1;
@@ -130,8 +129,7 @@ public class GameStart : MonoBehaviour
 		}
 		else
 		{
-			float a = guiTap.font.material.color.a;
-			a = (timeLeft / -fadeDuration);
+			float a = timeLeft / -fadeDuration;
 			if (a < 0)
 			{
 				a = 0;
