@@ -50,7 +50,7 @@ public class PowerUp : MonoBehaviour {
 		// Effect sits 4 units above the player and 1 unit toward the camera.
 		iPower.transform.position += new Vector3(0f,4f,-1f);
 		oldSpeed = pc.speed;
-		pc.speed = pc.speed + (20.0f);
+		pc.speed = pc.speed + 20.0f;
 
 		if (clipYoo) {
 			AudioSource.PlayClipAtPoint(clipYoo,transform.position,1.0f);

@@ -174,7 +174,7 @@ public class SharkAttack : MonoBehaviour {
 		pPos = transform.position - player.transform.position;
 		// The target is 5 units below the shark. If the player is exactly there, the vector is
 		// zero and stays zero after normalizing, so the player does not move.
-		pPos.y = pPos.y - (5);
+		pPos.y = pPos.y - 5;
 		pPos = pPos.normalized;
 		player.Translate(pPos.x * .25f, pPos.y * 1f, 0,Space.World);
 	}
